@@ -1,0 +1,42 @@
+/// <summary>
+/// Keys for localized text; each entry names one translated string.
+/// </summary>
+public enum LocaleText
+{
+	Counting,
+	NameSettings,
+	Yes,
+	No,
+	AnimationText,
+	CountingText,
+	SkinText,
+	FontText,
+	LanguageText,
+	WinText,
+	ShareButton,
+	TapText,
+	PlayGame,
+	SinglePlayer,
+	Wi_Fi,
+	CollectPhoto,
+	ExitText,
+	MoreGames,
+	CameraText,
+	SocialText,
+	Multiplayer,
+	ClassicGame,
+	Pause,
+	PopupBuyApply,
+	PopupBuyMoney,
+	BuyGold,
+	New,
+	PlayMoreGames,
+	Install,
+	Free,
+	FBPostName,
+	FBPostScored,
+	FBPostDescription,
+	Later,
+	Back,
+	ChooseImage
+}

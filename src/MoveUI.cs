@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class MoveUI : MonoBehaviour
+{
+	void Start()
+	{
+
+	}
+
+	void Update()
+	{
+
+	}
+}

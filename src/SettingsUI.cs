@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Settings screen relying entirely on BaseUI behaviour.
+/// </summary>
+public class SettingsUI : BaseUI {
+	
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Visual skins a player can pick for the game.
+/// </summary>
+public enum SkinGame
+{
+	Classic,
+	Beach,
+	Coffee,
+	Photo
+}
