@@ -1,9 +1,5 @@
 using UnityEngine;
 
-public enum LevelLoad {
-    Main,
-    Game,
-}
 public static class GamePlay {
     public static Cube emptyCube;
     

@@ -11,7 +11,7 @@ public class LocaleManager : MonoBehaviour
 	/// English and column 1 Russian. A new LocaleText value needs a row at that index, and a new
 	/// language needs a column in every row.
 	/// </summary>
-	static string[,] text = new string[36,2] {{"Go!","Начали!"},//0
+	static string[,] text = new string[38,2] {{"Go!","Начали!"},//0
 		{"Settings","Настройки"},//1
 		{"Yes","Да"},//2
 		{"No","Нет"},//3
@@ -46,7 +46,9 @@ public class LocaleManager : MonoBehaviour
 		{"Play with me!","Поиграй со мной!"},//32
 		{"Later","Позже"},//33
 		{"Back","Назад"},//34
-		{"Choose from gallery","Выбрать из галереи"}};//35
+		{"Choose from gallery","Выбрать из галереи"},//35
+		{"On","Вкл"},//36
+		{"Off","Выкл"}};//37
 
 	/// <summary>
 	/// Text is set only on enable. Objects already enabled keep the old language until UpdateText

@@ -38,5 +38,7 @@ public enum LocaleText
 	FBPostDescription,
 	Later,
 	Back,
-	ChooseImage
+	ChooseImage,
+	On,
+	Off
 }

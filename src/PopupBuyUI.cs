@@ -25,7 +25,7 @@ public class PopupBuyUI : BaseUI {
 		text.text = string.Empty;
 		// Text is cleared first, then filled by LocaleManager according to whether the skin is
 		// affordable.
-		text.GetComponent<LocaleManager> ().type = IsBuySkin () ? LocaleText.BuyTheSkin : LocaleText.InsufficientFunds;
+		text.GetComponent<LocaleManager> ().type = IsBuySkin () ? LocaleText.PopupBuyApply : LocaleText.PopupBuyMoney;
 		text.GetComponent<LocaleManager> ().UpdateText ();
 
 		// buyButtons[1] is Yes and only shown when affordable; buyButtons[0] becomes No or Back.
