@@ -101,15 +101,19 @@ static class Program
 		foreach (string label in Engine.labels) Console.WriteLine("label \"" + label + "\"");
 		var cubes = Engine.live.Where(go => go.activeInHierarchy).Select(go => go.GetComponent<Cube>()).Where(c => c != null).ToList();
 		if (cubes.Count == 0) return;
+		// The hidden tile never moves: the empty slot is the place that no shown tile stands on.
+		Func<Cube, double> x = c => Math.Round(c.transform.localPosition.x, 2), y = c => Math.Round(c.transform.localPosition.y, 2);
 		Console.WriteLine("board:");
-		foreach (var row in cubes.GroupBy(c => Math.Round(c.transform.localPosition.y, 2)).OrderByDescending(g => g.Key))
-			Console.WriteLine(string.Concat(row.OrderBy(c => c.transform.localPosition.x).Select(Tile)));
+		foreach (double row in cubes.Select(y).Distinct().OrderByDescending(v => v))
+			Console.WriteLine(string.Concat(cubes.Select(x).Distinct().OrderBy(v => v)
+				.Select(column => Tile(cubes.FirstOrDefault(c => c.renderer.enabled && x(c) == column && y(c) == row)))));
 	}
 
 	/// <summary>A tile's number, "." for the empty slot; in a photo game also the colour at the middle of its part of the picture.</summary>
 	static string Tile(Cube cube)
 	{
-		string text = cube.renderer.enabled ? (cube.numberCube + 1).ToString().PadLeft(3) : "  .";
+		if (cube == null) return "  .";
+		string text = (cube.numberCube + 1).ToString().PadLeft(3);
 		Material m = cube.renderer.material;
 		Texture2D texture = m.mainTexture as Texture2D;
 		if (!GamePlay.isPhoto || texture == null) return text;

@@ -123,7 +123,8 @@ public class WinUI : MonoBehaviour {
 	}
 
 	public void ShareButton () {
-
+		string post = LocaleManager.GetText (LocaleText.FBPostName) + " " + LocaleManager.GetText (LocaleText.FBPostScored) + GamePlay.pointAll + ". " + LocaleManager.GetText (LocaleText.FBPostDescription);
+		Application.OpenURL ("https://www.facebook.com/sharer/sharer.php?quote=" + System.Uri.EscapeDataString (post));
 	}
 
 	void InitPool () {

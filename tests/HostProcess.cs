@@ -25,6 +25,24 @@ sealed class HostProcess : IDisposable
 		Output = Read();
 	}
 
+	/// <summary>A fresh PlayerPrefs file holding the given lines.</summary>
+	public static string TempPrefs(string lines)
+	{
+		string path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+		File.WriteAllText(path, lines);
+		return path;
+	}
+
+	/// <summary>A start that goes Play, Classic, and the board size (0, 1, 2 for 3x3, 4x4, 5x5) to the Game scene.</summary>
+	public static HostProcess Classic(int size, string prefs = null)
+	{
+		var game = new HostProcess(prefs);
+		foreach (string command in new[] { "wait 2", "press StartGameUI NextUI 0", "wait 1", "press ShoseGameUI onClassicBtnClick",
+			"press ShoseGameUI NextUI 0", "wait 1", "press ShoseFieldUI LoadLevel " + size, "wait 1.5" })
+			game.Do(command);
+		return game;
+	}
+
 	/// <summary>What the start printed before the first prompt.</summary>
 	public string Output { get; }
 

@@ -35,9 +35,7 @@ public class MenuTests
 	[Fact]
 	public void MoreGamesAreRebuiltInTheLanguageAndLinksOpen()
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-		File.WriteAllText(prefs, "FirstStart=1\nIsAnimaiton=1\nIsCounting=1\nLanguageType=1\n");
-		using var game = new HostProcess(prefs);
+		using var game = new HostProcess(HostProcess.TempPrefs("FirstStart=1\nIsAnimaiton=1\nIsCounting=1\nLanguageType=1\n"));
 		game.Do("wait 2");
 		game.Do("escape");
 		game.Do("wait 1");
