@@ -130,6 +130,8 @@ static class Program
 		{
 			if (c is Text) line += " \"" + ((Text)c).text.Replace("\n", "\\n") + "\"" + (((Text)c).font != null ? " (" + ((Text)c).font.name + ")" : "");
 			if (c is Image) line += " <" + (((Image)c).sprite != null ? ((Image)c).sprite.name : "none") + ">" + (((Image)c).enabled ? "" : " hidden");
+			Color color = c is Graphic ? ((Graphic)c).color : new Color(1, 1, 1, 1);
+			if (color.r + color.g + color.b + color.a < 4) line += " color(" + color.r + ", " + color.g + ", " + color.b + ", " + color.a + ")";
 			if (c is SpriteRenderer) line += " <" + (((SpriteRenderer)c).sprite != null ? ((SpriteRenderer)c).sprite.name : "none") + ">";
 			else if (c is Renderer && ((Renderer)c).material.mainTexture != null) line += " <" + ((Renderer)c).material.mainTexture.name + ">";
 			if (c is Animator && ((Animator)c).triggers.Count > 0) line += " [" + ((Animator)c).triggers.Last() + "]";

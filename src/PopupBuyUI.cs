@@ -85,6 +85,7 @@ public class PopupBuyUI : BaseUI {
 	public void BuySkinGold () {
 		if (IsBuySkin ()) {
 			Settings.skins.Add ((SkinGame)GamePlay.buySkinUI.currentPos);
+			PlayerPrefs.SetInt (((SkinGame)GamePlay.buySkinUI.currentPos).ToString () + "Skin", 1);
 			Settings.skin = (SkinGame)GamePlay.buySkinUI.currentPos;
 			GamePlay.buySkinUI.ApplySkin ();
 			AddMoney (-GameData.priceGoldSkins [GamePlay.buySkinUI.currentPos]);
