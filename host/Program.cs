@@ -49,8 +49,8 @@ static class Program
 			case "escape": Engine.PressEscape(); Engine.Frame(); break;
 			case "pinch":
 				float d = float.Parse(args[0]) / 2;
-				Engine.SetTouches(new Touch { position = new Vector2(260 - d, 640), deltaPosition = new Vector2(-d, 0) },
-					new Touch { position = new Vector2(460 + d, 640), deltaPosition = new Vector2(d, 0) });
+				Engine.SetTouches(new Touch { position = new Vector2(360, 140 - d), deltaPosition = new Vector2(0, -d) },
+					new Touch { position = new Vector2(360, 1140 + d), deltaPosition = new Vector2(0, d) });
 				Engine.Frame();
 				break;
 			case "pick":
@@ -126,6 +126,8 @@ static class Program
 	{
 		if (!go.activeInHierarchy || go.GetComponent<Cube>() != null) return;
 		string line = new string(' ', depth * 2) + go.name;
+		RectTransform rect = go.transform as RectTransform;
+		if (rect != null && rect.sizeDelta.x + rect.sizeDelta.y != 0) line += " size " + rect.sizeDelta.x + "x" + rect.sizeDelta.y;
 		foreach (Component c in go.components)
 		{
 			if (c is Text) line += " \"" + ((Text)c).text.Replace("\n", "\\n") + "\"" + (((Text)c).font != null ? " (" + ((Text)c).font.name + ")" : "");
