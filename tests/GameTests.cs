@@ -1,3 +1,4 @@
+using static HostProcess;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -5,8 +6,6 @@ using Xunit;
 public class GameTests
 {
 	const string AnimationAndCountingOn = "FirstStart=1\nIsAnimaiton=0\nIsCounting=0\n";
-
-	static string Text(string show, string name) => Regex.Match(show, "\\n *" + name + " \"([^\"]*)\"").Groups[1].Value;
 
 	[Fact]
 	public void EachBoardSizeIsBuiltShuffledWithOneEmptySlotAndTheTimerRuns()
@@ -32,8 +31,9 @@ public class GameTests
 	{
 		using var game = HostProcess.Classic(0, HostProcess.TempPrefs(AnimationAndCountingOn));
 		var seen = new System.Collections.Generic.List<string>();
-		string show = game.Do("show");
+		string show = game.Do("escape", "show");
 		Assert.Contains("Lid <Classic/lid> [open]", show);
+		Assert.DoesNotContain("PauseUI", show);
 		for (int i = 0; i < 60; i++)
 		{
 			game.Do("wait 0.25");
@@ -96,8 +96,7 @@ public class GameTests
 		Assert.Equal(moves.ToString(), Text(game.Do("show"), "Moves"));
 		game.Do("press GameUI TapButton");
 		Assert.DoesNotContain("WinUI", game.Do("show"));
-		game.Do("press GameUI TapButton");
-		game.Do("wait 3");
+		game.Do("press GameUI TapButton", "wait 3");
 		show = game.Do("show");
 		int time = int.Parse(Text(show, "TimePoints")), movePoints = int.Parse(Text(show, "MovePoints")),
 			all = int.Parse(Text(show, "AllPoints")), golds = int.Parse(Text(show, "Golds"));
@@ -109,22 +108,29 @@ public class GameTests
 		Assert.Contains("OpenURL https://www.facebook.com/sharer/sharer.php?quote=" + System.Uri.EscapeDataString("Barley-break is the best game! Scored " + all),
 			game.Do("press WinUI ShareButton"));
 
-		game.Do("press WinUI RestartButton");
-		game.Do("wait 1");
+		game.Do("press WinUI RestartButton", "wait 1");
 		show = game.Do("show");
 		Assert.DoesNotContain("WinUI", show);
 		Assert.False(new Board(show).Solved);
 		Assert.Equal("0", Text(show, "Moves"));
 		Assert.Contains("Ad: interstitial shown", Solve(game));
-		game.Do("press GameUI TapButton");
-		game.Do("press GameUI TapButton");
-		game.Do("wait 3");
+		game.Do("press GameUI TapButton", "press GameUI TapButton", "wait 3");
 		golds += int.Parse(Text(game.Do("show"), "Golds"));
-		game.Do("press WinUI MainMenuButton");
-		game.Do("wait 2");
+		game.Do("press WinUI MainMenuButton", "wait 2");
 		show = game.Do("show");
 		Assert.Contains("scene Main", show);
 		Assert.Equal((500 + golds).ToString(), Text(show, "Money"));
 	}
-}
 
+	[Fact]
+	public void ALowScoreStillPaysOneCoin()
+	{
+		using var game = HostProcess.Classic(0);
+		var board = new Board(game.Do("show"));
+		var (row, column) = board.Empty;
+		string tap = "tap Cube " + board.Rows[row][column > 0 ? column - 1 : 1];
+		game.Do(Enumerable.Repeat(tap, 120).Append("wait 200").ToArray());
+		Assert.Contains("WIN", Solve(game));
+		Assert.Contains("balanceMoney=501", System.IO.File.ReadAllText(game.Prefs));
+	}
+}

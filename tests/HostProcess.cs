@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -37,21 +38,28 @@ sealed class HostProcess : IDisposable
 	public static HostProcess Classic(int size, string prefs = null)
 	{
 		var game = new HostProcess(prefs);
-		foreach (string command in new[] { "wait 2", "press StartGameUI NextUI 0", "wait 1", "press ShoseGameUI onClassicBtnClick",
-			"press ShoseGameUI NextUI 0", "wait 1", "press ShoseFieldUI LoadLevel " + size, "wait 1.5" })
-			game.Do(command);
+		game.Do("wait 2", "press StartGameUI NextUI 0", "wait 1", "press ShoseGameUI onClassicBtnClick",
+			"press ShoseGameUI NextUI 0", "wait 1", "press ShoseFieldUI LoadLevel " + size, "wait 1.5");
 		return game;
 	}
 
 	/// <summary>What the start printed before the first prompt.</summary>
 	public string Output { get; }
 
-	/// <summary>Runs one command and returns what it printed.</summary>
-	public string Do(string command)
+	/// <summary>Runs the commands one by one and returns what they printed.</summary>
+	public string Do(params string[] commands)
 	{
-		process.StandardInput.WriteLine(command);
-		return Read();
+		var output = new StringBuilder();
+		foreach (string command in commands)
+		{
+			process.StandardInput.WriteLine(command);
+			output.Append(Read());
+		}
+		return output.ToString();
 	}
+
+	/// <summary>The text that `show` printed for the named object.</summary>
+	public static string Text(string show, string name) => Regex.Match(show, "\\n *" + Regex.Escape(name) + " \"([^\"]*)\"").Groups[1].Value;
 
 	public string Quit()
 	{

@@ -9,23 +9,17 @@ public class MenuTests
 	public void BackWalksTheScreensAndTheExitDialogQuits()
 	{
 		using var game = new HostProcess();
-		game.Do("wait 2");
-		game.Do("press StartGameUI NextUI 0");
-		game.Do("wait 1");
+		game.Do("wait 2", "press StartGameUI NextUI 0", "wait 1");
 		Assert.Contains("label \"ShoseGameUI\"", game.Do("show"));
 		Assert.Contains("EscapeManager", game.Do("escape"));
 		Assert.DoesNotContain("EscapeManager", game.Do("escape"));
 		game.Do("wait 1");
 		Assert.Contains("label \"StartGameUI\"", game.Do("show"));
-		game.Do("escape");
-		game.Do("wait 1");
+		game.Do("escape", "wait 1");
 		Assert.Contains("label \"ExitUI\"", game.Do("show"));
-		game.Do("press ExitUI EscapeButton");
-		game.Do("wait 1");
+		game.Do("press ExitUI EscapeButton", "wait 1");
 		Assert.Contains("label \"StartGameUI\"", game.Do("show"));
-		game.Do("escape");
-		game.Do("wait 1");
-		game.Do("press ExitUI YesButton");
+		game.Do("escape", "wait 1", "press ExitUI YesButton");
 		Assert.DoesNotContain("Notification 0 cancelled", game.Do("wait 2"));
 		string end = game.Do("wait 1");
 		Assert.Contains("Notification 0 cancelled", end);
@@ -36,15 +30,8 @@ public class MenuTests
 	public void MoreGamesAreRebuiltInTheLanguageAndLinksOpen()
 	{
 		using var game = new HostProcess(HostProcess.TempPrefs("FirstStart=1\nIsAnimaiton=1\nIsCounting=1\nLanguageType=1\n"));
-		game.Do("wait 2");
-		game.Do("escape");
-		game.Do("wait 1");
-		game.Do("press ExitUI NextUI 0");
-		game.Do("wait 1");
-		game.Do("press MoreGamesUI EscapeButton");
-		game.Do("wait 1");
-		game.Do("press ExitUI NextUI 0");
-		game.Do("wait 1");
+		game.Do("wait 2", "escape", "wait 1", "press ExitUI NextUI 0", "wait 1", "press MoreGamesUI EscapeButton", "wait 1",
+			"press ExitUI NextUI 0", "wait 1");
 		string list = game.Do("show");
 		Assert.Equal(2, Regex.Matches(list, "GameMore\\(Clone\\)").Count);
 		Assert.Contains("Name \"Игра Один\"", list);

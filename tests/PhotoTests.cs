@@ -35,45 +35,30 @@ public class PhotoTests
 	{
 		string picture = Picture();
 		using var game = new HostProcess();
-		game.Do("wait 2");
-		game.Do("press StartGameUI NextUI 0");
-		game.Do("wait 1");
-		game.Do("press ShoseGameUI OnPhotoBtnClick");
-		game.Do("wait 0.1");
+		game.Do("wait 2", "press StartGameUI NextUI 0", "wait 1", "press ShoseGameUI OnPhotoBtnClick", "wait 0.1");
 		Assert.Contains("MoneyText \"500\"", game.Do("show"));
-		game.Do("escape");
-		game.Do("wait 2");
+		game.Do("escape", "wait 2");
 		Assert.Contains("label \"StartGameUI\"", game.Do("show"));
-		game.Do("press StartGameUI NextUI 0");
-		game.Do("wait 1");
-		game.Do("press ShoseGameUI OnPhotoBtnClick");
-		game.Do("wait 0.1");
+		game.Do("press StartGameUI NextUI 0", "wait 1", "press ShoseGameUI OnPhotoBtnClick", "wait 0.1");
 
 		game.Do("press ChooseFieldSizeUI OnSizeBtnClick 0");
 		Assert.Contains("Gallery open", game.Do("press ImagePrevewUI OpenGallery"));
 		game.Do("cancel");
-		Assert.Contains("scene ChooseFieldSize", game.Do("wait 0.1") + game.Do("show"));
-		game.Do("press ImagePrevewUI OpenGallery");
-		game.Do("pick " + picture + ".missing");
+		Assert.Contains("scene ChooseFieldSize", game.Do("wait 0.1", "show"));
+		game.Do("press ImagePrevewUI OpenGallery", "pick " + picture + ".missing");
 		Assert.Contains("Sprite loading error", game.Do("wait 0.1"));
 		Assert.DoesNotContain("Photo size", game.Do("show"));
 
-		game.Do("press EditPhotoUI ChoosePhoto");
-		game.Do("pick " + picture);
-		game.Do("wait 0.2");
+		game.Do("press EditPhotoUI ChoosePhoto", "pick " + picture, "wait 0.2");
 		Assert.Contains("Photo size 1200x600", game.Do("show"));
-		game.Do("pinch -10");
-		game.Do("pinch 200");
+		game.Do("pinch -10", "pinch 200");
 		Assert.Contains("Photo size 1200x600", game.Do("show"));
 		game.Do("pinch 20");
 		Assert.Contains("Photo size 1680x840", game.Do("show"));
-		game.Do("press EditPhotoUI ChoosePhoto");
-		game.Do("pick " + picture);
-		game.Do("wait 0.2");
+		game.Do("press EditPhotoUI ChoosePhoto", "pick " + picture, "wait 0.2");
 		Assert.Contains("Photo size 1200x600", game.Do("show"));
 
-		game.Do("press EditPhotoUI ProcessPhoto");
-		game.Do("wait 2");
+		game.Do("press EditPhotoUI ProcessPhoto", "wait 2");
 		var tiles = Regex.Matches(game.Do("show"), @" (\d)#(\w{6})");
 		Assert.Equal(8, tiles.Count);
 		Assert.All(tiles, tile => Assert.Equal(Blocks[int.Parse(tile.Groups[1].Value) - 1], tile.Groups[2].Value));

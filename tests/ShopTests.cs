@@ -1,18 +1,13 @@
+using static HostProcess;
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
 public class ShopTests
 {
-	static string Text(string show, string name) => Regex.Match(show, "\\n *" + name + " \"([^\"]*)\"").Groups[1].Value;
-
 	static string OpenShopOnBeach(HostProcess game)
 	{
-		game.Do("wait 2");
-		game.Do("press UIMoney NextUI 0");
-		game.Do("wait 1");
-		game.Do("press BuySkinUI NextSkin");
-		game.Do("wait 1");
+		game.Do("wait 2", "press UIMoney NextUI 0", "wait 1", "press BuySkinUI NextSkin", "wait 1");
 		return game.Do("show");
 	}
 
@@ -41,8 +36,7 @@ public class ShopTests
 			OpenShopOnBeach(rich);
 			rich.Do("press BuySkinUI BuySkin");
 			Assert.Equal("Are you sure you want to buy skin?", Text(rich.Do("show"), "Text"));
-			rich.Do("press PopupBuyUI BuySkinGold");
-			rich.Do("wait 3");
+			rich.Do("press PopupBuyUI BuySkinGold", "wait 3");
 			string menu = rich.Do("show");
 			Assert.Equal("1000", Text(menu, "Money"));
 			Assert.Contains("Cube <Beach/cube>", menu);
@@ -53,16 +47,11 @@ public class ShopTests
 
 		using (var later = new HostProcess(prefs))
 		{
-			later.Do("wait 2");
-			later.Do("press UIMoney NextUI 0");
-			later.Do("wait 1");
+			later.Do("wait 2", "press UIMoney NextUI 0", "wait 1");
 			string shop = later.Do("show");
 			Assert.Contains("Cube <Beach/cube>", shop);
 			Assert.Contains("Beach <Shop/Beach>\n          Lock <Shop/Lock> hidden", shop);
-			later.Do("press BuySkinUI PrevSkin");
-			later.Do("wait 1");
-			later.Do("press BuySkinUI ApplySkin");
-			later.Do("wait 3");
+			later.Do("press BuySkinUI PrevSkin", "wait 1", "press BuySkinUI ApplySkin", "wait 3");
 			Assert.Contains("Cube <Classic/cube>", later.Do("show"));
 		}
 		Assert.Contains("SkinType=0", File.ReadAllText(prefs));

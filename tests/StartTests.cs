@@ -27,14 +27,15 @@ public class StartTests
 		}
 		Assert.Equal(new[] { "FirstStart=1", "IsAnimaiton=1", "IsCounting=1", "SkinType=0", "FontType=1", "LanguageType=0" }, File.ReadAllLines(prefs));
 
-		File.WriteAllText(prefs, "FirstStart=1\nIsAnimaiton=1\nIsCounting=1\nSkinType=1\nFontType=0\nLanguageType=1\nbalanceMoney=1234\nBeachSkin=1\n");
+		File.WriteAllText(prefs, "FirstStart=1\nIsAnimaiton=1\nIsCounting=1\nSkinType=1\nFontType=7\nLanguageType=1\nbalanceMoney=1234\nBeachSkin=1\n");
 		using (var game = new HostProcess(prefs))
 		{
 			game.Do("wait 2");
 			string menu = game.Do("show");
 			Assert.Contains("Cube <Beach/cube>", menu);
-			Assert.Contains("Money \"1234\" (Arial)", menu);
+			Assert.Contains("Money \"1234\" (Mono)", menu);
 			Assert.Contains("PlayText \"Играть\"", menu);
 		}
+		Assert.Contains("FontType=2", File.ReadAllText(prefs));
 	}
 }
