@@ -270,7 +270,7 @@ namespace UnityEngine
 		{
 			for (Type t = source.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly && !f.IsNotSerialized)
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly)
 						f.SetValue(target, CopyValue(f.GetValue(source), map));
 			Renderer renderer = target as Renderer;
 			if (renderer != null && renderer.material != null) renderer.material = new Material(renderer.material);

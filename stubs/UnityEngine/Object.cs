@@ -26,7 +26,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return Alive(o); }
 		public override bool Equals(object o) { return this == o as Object; }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name; }
 
 		public static Object Instantiate(Object original) { return Engine.Instantiate((GameObject)original); }
 		public static void DestroyImmediate(Object obj) { Engine.DestroyImmediate(obj as GameObject ?? ((Component)obj).gameObject); }
