@@ -123,6 +123,7 @@ public class ChooseFieldSizeUI : MonoBehaviour, IEscapeUI
     {
         SwitchUI(false);
         yield return new WaitForSeconds(timeWaitAnimation);
+        GamePlay.levelLoad = LevelLoad.Main;
         Application.LoadLevel("Main");
     }
 

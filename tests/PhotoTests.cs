@@ -37,8 +37,10 @@ public class PhotoTests
 		using var game = new HostProcess();
 		game.Do("wait 2", "press StartGameUI NextUI 0", "wait 1", "press ShoseGameUI OnPhotoBtnClick", "wait 0.1");
 		Assert.Contains("MoneyText \"500\"", game.Do("show"));
-		game.Do("escape", "wait 2");
+		game.Do("press ChooseFieldSizeUI OnSizeBtnClick 1", "escape", "wait 0.6", "escape", "wait 2");
 		Assert.Contains("label \"StartGameUI\"", game.Do("show"));
+		Assert.Contains("Close <Classic/closeButton1>", game.Do("press StartGameUI NextUI 1", "wait 1", "show"));
+		game.Do("press PauseUI EscapeButton", "wait 1");
 		game.Do("press StartGameUI NextUI 0", "wait 1", "press ShoseGameUI OnPhotoBtnClick", "wait 0.1");
 
 		game.Do("press ChooseFieldSizeUI OnSizeBtnClick 0");
