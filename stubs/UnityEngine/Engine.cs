@@ -21,7 +21,7 @@ namespace UnityEngine
 		internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		internal static readonly List<string> labels = new List<string>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-		static readonly Dictionary<Tuple<Type, string>, MethodInfo> methods = new Dictionary<Tuple<Type, string>, MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
 		internal static int frame;
 		internal static bool loading;
@@ -155,7 +155,7 @@ namespace UnityEngine
 
 		internal static MethodInfo Method(Type type, string name, int parameters)
 		{
-			var key = Tuple.Create(type, name + parameters);
+			var key = (type, name, parameters);
 			MethodInfo found;
 			if (!methods.TryGetValue(key, out found))
 			{
