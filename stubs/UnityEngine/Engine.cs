@@ -97,7 +97,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frame++;
-			List<MonoBehaviour> behaviours = Behaviours(true);
+			List<MonoBehaviour> behaviours = Behaviours();
 			foreach (MonoBehaviour mb in behaviours)
 				if (!mb.started && Running(mb))
 				{
@@ -126,7 +126,7 @@ namespace UnityEngine
 		/// <summary>Sends a message to every script of the live, active objects.</summary>
 		public static void Broadcast(string message, params object[] args)
 		{
-			foreach (MonoBehaviour mb in Behaviours(true))
+			foreach (MonoBehaviour mb in Behaviours())
 				if (Running(mb)) Send(mb, message, args);
 		}
 
@@ -137,9 +137,10 @@ namespace UnityEngine
 			Broadcast("OnApplicationQuit");
 		}
 
-		internal static List<MonoBehaviour> Behaviours(bool activeOnly)
+		/// <summary>The scripts of the live, active objects.</summary>
+		internal static List<MonoBehaviour> Behaviours()
 		{
-			return live.Where(go => !activeOnly || go.activeInHierarchy).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
+			return live.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
 		}
 
 		static bool Running(MonoBehaviour mb) { return mb && mb.gameObject.activeInHierarchy; }
@@ -268,12 +269,18 @@ namespace UnityEngine
 
 		static void CopyFields(Component source, Component target, Dictionary<object, object> map)
 		{
-			for (Type t = source.GetType(); t != typeof(Component); t = t.BaseType)
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly)
-						f.SetValue(target, CopyValue(f.GetValue(source), map));
+			foreach (FieldInfo f in SerializedFields(source.GetType()))
+				f.SetValue(target, CopyValue(f.GetValue(source), map));
 			Renderer renderer = target as Renderer;
 			if (renderer != null && renderer.material != null) renderer.material = new Material(renderer.material);
+		}
+
+		/// <summary>The fields Unity serializes: public or [SerializeField], not readonly, up to Component.</summary>
+		internal static IEnumerable<FieldInfo> SerializedFields(Type type)
+		{
+			for (Type t = type; t != typeof(Component); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly) yield return f;
 		}
 
 		static object CopyValue(object value, Dictionary<object, object> map)
