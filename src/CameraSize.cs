@@ -50,7 +50,7 @@ public class CameraSize : MonoBehaviour
         float screenX = Camera.main.aspect;
 
         float sizeslaider = screenZ * screenX * 2; 
-        float size = spriteRenderer.bounds.size.x * transform.localScale.x;
+        float size = spriteRenderer.bounds.size.x;
   
         float difference = size/sizeslaider;
 
@@ -71,7 +71,7 @@ public class CameraSize : MonoBehaviour
         float screenX = Camera.main.aspect;
        
         float sizeslaider = screenZ * screenX * 2; 
-        float size = spriteRenderer.bounds.size.x * transform.localScale.x;
+        float size = spriteRenderer.bounds.size.x;
   
         float difference = size/sizeslaider;
         // Dividing the scale by the ratio makes the measured width equal the visible width.

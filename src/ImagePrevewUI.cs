@@ -91,10 +91,10 @@ public class ImagePrevewUI : MonoBehaviour, IEscapeUI
     #region Escape methods
     public void EscapeButton()
     {
-        gameObject.SetActive(false);
         // Hands the escape target back to the parent size screen; this only works while this popup
-        // is nested under it.
+        // is nested under it and still active, so the lookup comes before deactivating.
         GamePlay.escapeUIs = GetComponentInParent<ChooseFieldSizeUI>();
+        gameObject.SetActive(false);
 		EscapeManager.blockEscape = false;
         Debug.Log("PreviewUI");
     }

@@ -15,7 +15,7 @@ public class NotificationManager : MonoBehaviour
 	
 	void OnApplicationQuit()
 	{
-		LocalNotification.CancelNotification (0);
+		LocalNotification.CancelNotification (3);
 		
 		System.DateTime data = System.DateTime.Now;
 		// Seconds since local midnight, e.g. 14:30:00 gives 52200.
@@ -40,5 +40,7 @@ public class NotificationManager : MonoBehaviour
 	{
 		if(state)
 			LocalNotification.SendNotification (3, 100, "Barley-break", "Попробуй еще разок!", new Color32(0xff, 0x44, 0x44, 255), true, true, true, "app_icon");
+		else
+			LocalNotification.CancelNotification (3);
 	}
 }

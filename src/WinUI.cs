@@ -92,7 +92,7 @@ public class WinUI : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The share animation is stopped before closing and restarted on each call.
+	/// The share animation is stopped before closing and restarted on opening.
 	/// </summary>
 	public void SwitchWin (bool state) {
 		if (!state) {
@@ -100,7 +100,8 @@ public class WinUI : MonoBehaviour {
 		}
 		GetComponent<Animator> ().enabled = true;
 		GetComponent<Animator> ().SetTrigger (state ? "open" : "close");
-		shareButton.GetComponent<Animator> ().SetTrigger ("startShare");
+		if (state)
+			shareButton.GetComponent<Animator> ().SetTrigger ("startShare");
 	}
 
 	public void RestartButton () {

@@ -20,9 +20,9 @@ public class MenuTests
 		game.Do("press ExitUI EscapeButton", "wait 1");
 		Assert.Contains("label \"StartGameUI\"", game.Do("show"));
 		game.Do("escape", "wait 1", "press ExitUI YesButton");
-		Assert.DoesNotContain("Notification 0 cancelled", game.Do("wait 2"));
+		Assert.DoesNotContain("Notification 3 cancelled", game.Do("wait 2"));
 		string end = game.Do("wait 1");
-		Assert.Contains("Notification 0 cancelled", end);
+		Assert.Contains("Notification 3 cancelled", end);
 		Assert.False(end.EndsWith("> "));
 	}
 

@@ -51,7 +51,9 @@ public class PhotoTests
 		Assert.Contains("Sprite loading error", game.Do("wait 0.1"));
 		Assert.DoesNotContain("Photo size", game.Do("show"));
 
-		game.Do("press EditPhotoUI ChoosePhoto", "pick " + picture, "wait 0.2");
+		string chosen = game.Do("press EditPhotoUI ChoosePhoto", "pick " + picture, "wait 0.2");
+		Assert.Single(Regex.Matches(chosen, "chosen"));
+		Assert.DoesNotContain("scene EditPhoto", chosen);
 		Assert.Contains("Photo size 1200x600", game.Do("show"));
 		game.Do("pinch -10", "pinch 200");
 		Assert.Contains("Photo size 1200x600", game.Do("show"));

@@ -94,10 +94,11 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.Tree(true).SelectMany(go => go.components.OfType<T>()).ToArray(); }
 
+		/// <summary>As the engine of that era does, an object inactive in the hierarchy finds nothing, even under an active parent.</summary>
 		public T GetComponentInParent<T>()
 		{
 			for (Transform t = transform; t != null; t = t.parent)
-				if (t.gameObject.activeInHierarchy && t.GetComponent<T>() != null) return t.GetComponent<T>();
+				if (gameObject.activeInHierarchy && t.GetComponent<T>() != null) return t.GetComponent<T>();
 			return default(T);
 		}
 	}

@@ -149,6 +149,8 @@ namespace Assets.Scripts.UI
 
         public void ProcessPhoto()
         {
+            if (_loadedTexture == null)
+                return;
             Vector2 frameSize = _frame.GetComponent<RectTransform>().rect.size;
             Vector2 imageSize = _image.GetComponent<RectTransform>().sizeDelta;
             Vector2 textureSize = new Vector2(_loadedTexture.width, _loadedTexture.height);

@@ -9,29 +9,38 @@ namespace Assets.Scripts.ImageLoader.LoadingHandlers
         readonly Action _onFail;
 
         /// <summary>
-        /// Subscribes to the static album chooser events on construction; a chosen item passes its
-        /// string to onSuccess, and a cancel calls onFail.
+        /// Listens to the static album chooser events only while its own prompt is open; a chosen
+        /// item passes its string to onSuccess, and a cancel calls onFail.
         /// </summary>
         public AndroidFileHandler(Action<string> onSuccess, Action onFail)
         {
             _onSuccess = onSuccess;
             _onFail = onFail;
-            EtceteraAndroidManager.albumChooserSucceededEvent += OnChosen;
-            EtceteraAndroidManager.albumChooserCancelledEvent += OnCancelled;
         }
 
         public void OpenFile(string name)
         {
+            Unsubscribe();
+            EtceteraAndroidManager.albumChooserSucceededEvent += OnChosen;
+            EtceteraAndroidManager.albumChooserCancelledEvent += OnCancelled;
            EtceteraAndroid.promptForPictureFromAlbum(name);
+        }
+
+        void Unsubscribe()
+        {
+            EtceteraAndroidManager.albumChooserSucceededEvent -= OnChosen;
+            EtceteraAndroidManager.albumChooserCancelledEvent -= OnCancelled;
         }
 
         void OnCancelled()
         {
+            Unsubscribe();
             _onFail();
         }
 
         void OnChosen(string obj)
         {
+            Unsubscribe();
             _onSuccess(obj);
         }
     }
