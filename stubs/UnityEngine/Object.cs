@@ -97,8 +97,9 @@ namespace UnityEngine
 		/// <summary>As the engine of that era does, an object inactive in the hierarchy finds nothing, even under an active parent.</summary>
 		public T GetComponentInParent<T>()
 		{
+			if (!gameObject.activeInHierarchy) return default(T);
 			for (Transform t = transform; t != null; t = t.parent)
-				if (gameObject.activeInHierarchy && t.GetComponent<T>() != null) return t.GetComponent<T>();
+				if (t.GetComponent<T>() != null) return t.GetComponent<T>();
 			return default(T);
 		}
 	}
