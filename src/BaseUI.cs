@@ -110,8 +110,7 @@ public class BaseUI : MonoBehaviour, IEscapeUI
 		{
 			// Highlighted and disabled states reuse the normal sprite; only the pressed state
 			// differs.
-			SpriteState state;
-			state = new SpriteState();
+			SpriteState state = new SpriteState();
 			state.highlightedSprite = GamePlay.mainPool.button1;
 			state.pressedSprite = GamePlay.mainPool.button2;
 			state.disabledSprite = GamePlay.mainPool.button1;

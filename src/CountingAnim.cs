@@ -23,7 +23,6 @@ public class CountingAnim : MonoBehaviour {
     public void Animate() {
         text.font = GamePlay.fontManager.GetFont();
         StartCoroutine(WaitAnimation());
-        return;
     }
     IEnumerator WaitAnimation() {
         animator.SetTrigger("counting");

@@ -7,7 +7,6 @@ public class Cube : MonoBehaviour {
     
     // Use this for initialization
     void Start() {
-        return;
     }
     private void Update() {
     }

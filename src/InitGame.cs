@@ -45,7 +45,6 @@ public class InitGame : MonoBehaviour {
         Init();
         InitCubes(GamePlay.sizeX, GamePlay.sizeY);
         GenerateRandom();
-        return;
     }
     void Update() {
     }
@@ -123,7 +122,6 @@ public class InitGame : MonoBehaviour {
                 GamePlay.objectManager.AddCube(x, y, newCube.GetComponent<Cube>());
             }
         }
-        return;
     }
     public void GenerateRandom() {
         GamePlay.blockPause = true;
@@ -132,7 +130,6 @@ public class InitGame : MonoBehaviour {
         value = Random.Range(value, value + 10);
 
         StartCoroutine(RandomPole(value));
-        return;
     }
     public IEnumerator RandomPole(int countSwitch) {
         
@@ -182,7 +179,6 @@ public class InitGame : MonoBehaviour {
             yield break;
         }
         StartCoroutine(WaitCounting());
-        yield break;
     }
     /// <summary>
     /// Polls every 0.02 s for the countdown end, then clears the flag for the next round and

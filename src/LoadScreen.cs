@@ -21,7 +21,7 @@ public class LoadScreen : MonoBehaviour
 		unload = Resources.UnloadUnusedAssets ();
 		yield return unload;
 		yield return new WaitForSeconds (0.5f);
-		load = Application.LoadLevelAsync ((GamePlay.levelLoad).ToString ());
+		load = Application.LoadLevelAsync (GamePlay.levelLoad.ToString ());
 		yield return load;
 	}
 

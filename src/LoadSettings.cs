@@ -20,8 +20,8 @@ public class LoadSettings : MonoBehaviour
 		}
 		else
 		{
-			Settings.isAnimation = PlayerPrefsSave.Load(PlayerPrefsSave.SavesType.IsAnimaiton)==0?true:false;
-			Settings.isCounting = PlayerPrefsSave.Load(PlayerPrefsSave.SavesType.IsCounting)==0?true:false;
+			Settings.isAnimation = PlayerPrefsSave.Load(PlayerPrefsSave.SavesType.IsAnimaiton)==0;
+			Settings.isCounting = PlayerPrefsSave.Load(PlayerPrefsSave.SavesType.IsCounting)==0;
 			Settings.skin = (SkinGame)PlayerPrefsSave.Load(PlayerPrefsSave.SavesType.SkinType);
 			Settings.font = PlayerPrefsSave.Load(PlayerPrefsSave.SavesType.FontType);
 			Settings.language = (LanguageGame)PlayerPrefsSave.Load(PlayerPrefsSave.SavesType.LanguageType);

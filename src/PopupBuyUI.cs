@@ -13,7 +13,7 @@ public class PopupBuyUI : BaseUI {
 	/// <summary>
 	/// Closing returns Escape handling to the skin shop rather than to the previous popup chain.
 	/// </summary>
-	[SerializeField] public override void EscapeButton () {
+	public override void EscapeButton () {
 		GamePlay.escapeUIs = GamePlay.buySkinUI;
 		EscapeManager.blockEscape = false;
 		gameObject.SetActive (false);

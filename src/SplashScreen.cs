@@ -16,7 +16,7 @@ public class SplashScreen : MonoBehaviour
 		GamePlay.levelLoad = LevelLoad.Main;
 		// Sets levelLoad before the load starts so screens in the Main scene pick the main pool
 		// over the game pool.
-		load = Application.LoadLevelAsync((LevelLoad.Main).ToString());
+		load = Application.LoadLevelAsync(LevelLoad.Main.ToString());
 		yield return load;
 	}
 
@@ -28,8 +28,7 @@ public class SplashScreen : MonoBehaviour
 			// one is created.
 			DestroyImmediate(GamePlay.mainPool.gameObject);
 		}
-        string path = string.Empty;
-        path = "Pools/Main/MainPool";
+        string path = "Pools/Main/MainPool";
 		// The prefab path ends in the skin name, e.g. "Pools/Main/MainPoolClassic" for the Classic
 		// skin.
 		Instantiate(Resources.Load<GameObject>(path + Settings.skin.ToString()));

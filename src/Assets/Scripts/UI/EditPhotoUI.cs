@@ -153,7 +153,6 @@ namespace Assets.Scripts.UI
                 return;
             Vector2 frameSize = _frame.GetComponent<RectTransform>().rect.size;
             Vector2 imageSize = _image.GetComponent<RectTransform>().sizeDelta;
-            Vector2 textureSize = new Vector2(_loadedTexture.width, _loadedTexture.height);
 
             // Scale is the display pixels per texture pixel; one factor is enough because both
             // axes were scaled by the same amount.
