@@ -46,15 +46,15 @@ public class CameraSize : MonoBehaviour
     /// </summary>
     void SizeWidthCamera()
     {
-        float screenZ = Camera.main.orthographicSize;
-        float screenX = Camera.main.aspect;
+        float orthographicSize = Camera.main.orthographicSize;
+        float aspect = Camera.main.aspect;
 
-        float sizeslaider = screenZ * screenX * 2; 
+        float visibleWidth = orthographicSize * aspect * 2; 
         float size = spriteRenderer.bounds.size.x;
   
-        float difference = size/sizeslaider;
+        float ratio = size/visibleWidth;
 
-        Camera.main.orthographicSize *= difference;
+        Camera.main.orthographicSize *= ratio;
     }
 
     void SizeHeightCamera()
@@ -67,26 +67,26 @@ public class CameraSize : MonoBehaviour
 
     void SizeWidth()
     {
-        float screenZ = Camera.main.orthographicSize;
-        float screenX = Camera.main.aspect;
+        float orthographicSize = Camera.main.orthographicSize;
+        float aspect = Camera.main.aspect;
        
-        float sizeslaider = screenZ * screenX * 2; 
+        float visibleWidth = orthographicSize * aspect * 2; 
         float size = spriteRenderer.bounds.size.x;
   
-        float difference = size/sizeslaider;
+        float ratio = size/visibleWidth;
         // Dividing the scale by the ratio makes the measured width equal the visible width.
-        transform.localScale = new Vector3(transform.localScale.x/difference, transform.localScale.y/difference, transform.localScale.z);
+        transform.localScale = new Vector3(transform.localScale.x/ratio, transform.localScale.y/ratio, transform.localScale.z);
     }
 
     void SizeHeight()
     {
-       float screenZ = Camera.main.orthographicSize;
+       float orthographicSize = Camera.main.orthographicSize;
 		// Zero height would divide by zero below. The scale is set so the sprite height equals the
 		// view height, 2*orthographicSize.
 		if(GetComponent<SpriteRenderer>().bounds.size.y > 0)
 		{
-       float difference = (screenZ*2)/spriteRenderer.bounds.size.y;
-       transform.localScale = new Vector3(transform.localScale.x*difference, transform.localScale.y*difference, transform.localScale.z);
+       float ratio = (orthographicSize*2)/spriteRenderer.bounds.size.y;
+       transform.localScale = new Vector3(transform.localScale.x*ratio, transform.localScale.y*ratio, transform.localScale.z);
 		}
     }
 }

@@ -41,9 +41,9 @@ public class ImagePrevewUI : MonoBehaviour, IEscapeUI
         _handler = new AndroidFileHandler(OnChosen, OnCancelled);
     }
 
-    private void OnChosen(string obj)
+    private void OnChosen(string path)
     {
-        chosenPath = obj;
+        chosenPath = path;
         Debug.Log("chosen");
         Application.LoadLevel("EditPhoto");
     }

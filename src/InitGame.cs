@@ -95,9 +95,9 @@ public class InitGame : MonoBehaviour {
                 else {
                     // Tiles take the atlas cells in reading order whatever the grid width. E.g. i
                     // 7 maps to row 1, column 2 of the 25-cell atlas.
-                    var j = i / (int)GameData.sizeCubesY;
-                    var p = i - (j * ((int)GameData.sizeCubesX));
-                    newCube.renderer.material.mainTextureOffset = new Vector2((p * 1f) / GameData.sizeCubesX, 1f - (1f / GameData.sizeCubesX) - ((j * 1f) / GameData.sizeCubesY));
+                    var row = i / (int)GameData.sizeCubesY;
+                    var column = i - (row * ((int)GameData.sizeCubesX));
+                    newCube.renderer.material.mainTextureOffset = new Vector2((column * 1f) / GameData.sizeCubesX, 1f - (1f / GameData.sizeCubesX) - ((row * 1f) / GameData.sizeCubesY));
                     newCube.renderer.material.mainTextureScale = new Vector2(1f / GameData.sizeCubesX, 1f / GameData.sizeCubesY);
                     newCube.renderer.material.mainTexture = GamePlay.gamePool.cubesTexture;
                 }

@@ -26,17 +26,17 @@ public class InitSplashLoad : MonoBehaviour
 	{
 		string backgroundPath = "CaptureLoading/Backgrounds/background_";
 		string fortPath = "CaptureLoading/FortsSplash/fort_";
-		string loadersFont = "CaptureLoading/Loaders/loaded_";
+		string loadersPath = "CaptureLoading/Loaders/loaded_";
 		
 		// Index 0 holds the unskinned dot sprite and index 1 the skinned one. The dot at
 		// currentPoint shows index 1 and the others show index 0.
 		pointsLoaders = new Sprite[2];
-		pointsLoaders [0] = Resources.Load<Sprite> (loadersFont);
+		pointsLoaders [0] = Resources.Load<Sprite> (loadersPath);
 		
 		background.sprite = Resources.Load<Sprite> (backgroundPath + Settings.skin.ToString ());
 		fort.sprite = Resources.Load<Sprite> (fortPath + Settings.skin.ToString ()); 
 		
-		pointsLoaders [1] = Resources.Load<Sprite> (loadersFont + Settings.skin.ToString ());
+		pointsLoaders [1] = Resources.Load<Sprite> (loadersPath + Settings.skin.ToString ());
 	}
 	
 	IEnumerator AnimationPoints()

@@ -16,10 +16,10 @@ public class InterfaceSize : MonoBehaviour {
     /// </summary>
     void SizeWidth()
     {
-        float screenZ = Camera.main.orthographicSize;
-        float screenX = Camera.main.aspect;
+        float orthographicSize = Camera.main.orthographicSize;
+        float aspect = Camera.main.aspect;
        
-        float size = screenZ * screenX * 2;
+        float size = orthographicSize * aspect * 2;
 
         transform.localScale = new Vector3(size/sizeInterfaceX, size/sizeInterfaceX, 1);
 

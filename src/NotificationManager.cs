@@ -17,16 +17,16 @@ public class NotificationManager : MonoBehaviour
 	{
 		LocalNotification.CancelNotification (3);
 		
-		System.DateTime data = System.DateTime.Now;
+		System.DateTime now = System.DateTime.Now;
 		// Seconds since local midnight, e.g. 14:30:00 gives 52200.
-		int delay1 = data.Hour * 3600 + data.Minute * 60 + data.Second;
+		int secondsSinceMidnight = now.Hour * 3600 + now.Minute * 60 + now.Second;
 		
 		// 46800 s is 13:00. After 13:00, the wait runs to tomorrow's 13:00, e.g. 86400-52200+46800
 		// = 81000 s.
-		int timeDelay1 = 46800/*13:00*/-delay1;
-		if(delay1>=46800)
+		int timeDelay1 = 46800/*13:00*/-secondsSinceMidnight;
+		if(secondsSinceMidnight>=46800)
 		{
-			timeDelay1 = (86400-delay1) + 46800; 
+			timeDelay1 = (86400-secondsSinceMidnight) + 46800; 
 		}
 		// The second reminder comes 21600 s (6 h) after the first. Both repeat every 24 h.
 		int timeDelay2 = timeDelay1 + 21600; 

@@ -125,8 +125,8 @@ public class PauseUI : BaseUI {
 	}
 	public void FontButton () {
 		// Cycles to the next font and wraps to 0 after the last, e.g. with 3 fonts: 0, 1, 2, 0.
-		int num = (Settings.font + 1) > GamePlay.fontManager.Length () - 1 ? 0 : Settings.font + 1;
-		GamePlay.fontManager.SetFont (num);
+		int nextFont = (Settings.font + 1) > GamePlay.fontManager.Length () - 1 ? 0 : Settings.font + 1;
+		GamePlay.fontManager.SetFont (nextFont);
 		fontButtonText.text = GamePlay.fontManager.GetFont ().name;
 		GamePlay.UpdateFont ();
 	}
@@ -135,8 +135,8 @@ public class PauseUI : BaseUI {
 	/// values run 0..N-1 without gaps.
 	/// </summary>
 	public void LanguageButton () {
-		int num = ((int)Settings.language + 1) > System.Enum.GetNames (typeof(LanguageGame)).Length - 1 ? 0 : ((int)Settings.language + 1);
-		Settings.language = (LanguageGame)num;
+		int nextLanguage = ((int)Settings.language + 1) > System.Enum.GetNames (typeof(LanguageGame)).Length - 1 ? 0 : ((int)Settings.language + 1);
+		Settings.language = (LanguageGame)nextLanguage;
 		PlayerPrefsSave.Save (PlayerPrefsSave.SavesType.LanguageType, (int)Settings.language);
 		GamePlay.UpdateLanguage ();
 	}

@@ -16,11 +16,11 @@ namespace Assets.Scripts.ImageLoader
             var height = Mathf.FloorToInt(rect.height);
 
             var colors = t.GetPixels(x, y, width, height);
-            var nT = new Texture2D(width, height);
-            nT.SetPixels(colors);
-            nT.Apply();
+            var cropped = new Texture2D(width, height);
+            cropped.SetPixels(colors);
+            cropped.Apply();
 
-            return nT;
+            return cropped;
         }
 
         /// <summary>
@@ -38,10 +38,10 @@ namespace Assets.Scripts.ImageLoader
                 for (int y = 0; y < yCells; y++)
                 {
                     var colors = t.GetPixels(x*cellWidth, y*cellHeight, cellWidth, cellHeight);
-                    var nT = new Texture2D(cellWidth, cellHeight);
-                    nT.SetPixels(colors);
-                    nT.Apply();
-                    res[x, y] = nT;
+                    var cell = new Texture2D(cellWidth, cellHeight);
+                    cell.SetPixels(colors);
+                    cell.Apply();
+                    res[x, y] = cell;
                 }
             }
             return res;

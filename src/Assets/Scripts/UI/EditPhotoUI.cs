@@ -67,10 +67,10 @@ namespace Assets.Scripts.UI
             _handler.OpenFile("image.png");
         }
 
-        private void OnChosen(string obj)
+        private void OnChosen(string path)
         {
             Debug.Log("chosen");
-            StartCoroutine(LoadImageCoroutine(obj));
+            StartCoroutine(LoadImageCoroutine(path));
         }
 
         private void OnCancelled()
@@ -161,12 +161,12 @@ namespace Assets.Scripts.UI
             // matches the frame.
             Vector2 displaySize = imageSize - frameSize;
 
-            Vector2 topLeftPosition = new Vector2(_scroller.horizontalNormalizedPosition * displaySize.x,
+            Vector2 bottomLeftPosition = new Vector2(_scroller.horizontalNormalizedPosition * displaySize.x,
                 _scroller.verticalNormalizedPosition*displaySize.y) / scale;
 
             // ImageData writes static fields, so the last rectangle and texture built are what the
             // next scene reads.
-            ImageData = new ImageData(new Rect(topLeftPosition.x, topLeftPosition.y, 
+            ImageData = new ImageData(new Rect(bottomLeftPosition.x, bottomLeftPosition.y, 
                 frameSize.x / scale, frameSize.y / scale), _loadedTexture);
 
             Application.LoadLevel("LoadScreen");

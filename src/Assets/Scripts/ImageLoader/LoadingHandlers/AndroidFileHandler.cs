@@ -38,10 +38,10 @@ namespace Assets.Scripts.ImageLoader.LoadingHandlers
             _onFail();
         }
 
-        void OnChosen(string obj)
+        void OnChosen(string path)
         {
             Unsubscribe();
-            _onSuccess(obj);
+            _onSuccess(path);
         }
     }
 }
