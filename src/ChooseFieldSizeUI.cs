@@ -21,19 +21,19 @@ public class ChooseFieldSizeUI : MonoBehaviour, IEscapeUI
     private Animator animator;
 
     [SerializeField]
-    private UnityEngine.UI.Image background;
+    private Image background;
 
     [SerializeField]
-    private UnityEngine.UI.Image cube;
+    private Image cube;
 
     [SerializeField]
-    private UnityEngine.UI.Image dib1;
+    private Image dib1;
 
     [SerializeField]
-    private UnityEngine.UI.Image dib2;
+    private Image dib2;
 
     [SerializeField]
-    private UnityEngine.UI.Image money;
+    private Image money;
 
     [SerializeField]
     private GameObject previewPanel;
@@ -77,7 +77,7 @@ public class ChooseFieldSizeUI : MonoBehaviour, IEscapeUI
 
     void UpdateFont()
     {
-        foreach (Text t in GetComponentsInChildren<UnityEngine.UI.Text>())
+        foreach (Text t in GetComponentsInChildren<Text>())
         {
             t.font = GamePlay.fontManager.GetFont();
         }

@@ -70,7 +70,7 @@ public class GameMoreUI : MonoBehaviour
 
     public void UpdateFont()
     {
-        foreach (Text t in GetComponentsInChildren<UnityEngine.UI.Text>())
+        foreach (Text t in GetComponentsInChildren<Text>())
         {                       
             t.font = GamePlay.fontManager.GetFont();
         }

@@ -67,7 +67,7 @@ public class ImagePrevewUI : MonoBehaviour, IEscapeUI
     
     void UpdateFont()
     {
-        foreach(Text t in GetComponentsInChildren<UnityEngine.UI.Text>())
+        foreach(Text t in GetComponentsInChildren<Text>())
         {
             t.font = GamePlay.fontManager.GetFont();
         }

@@ -99,7 +99,7 @@ namespace Assets.Scripts.UI
 
         void UpdateFont()
         {
-            foreach (Text t in GetComponentsInChildren<UnityEngine.UI.Text>())
+            foreach (Text t in GetComponentsInChildren<Text>())
             {
                 t.font = GamePlay.fontManager.GetFont();
             }
