@@ -54,7 +54,7 @@ public static class GamePlay {
             // Adding 0.01 avoids dividing by a zero time. E.g. type 0 at time 20: 10000 / 20.01
             // gives 499.
             pointTime = (int)(GameData.pointsTime[typePoints] / (timer.GetTime() + 0.01f));
-            // Integer division: with type 0 and 37 moves, 10000 / 37 gives 270.
+            // Cut to a whole number: with type 0 and 37 moves, 10000 / 37 gives 270.
             pointMoves = (int)(GameData.pointsMoves[typePoints] / moves.GetMoves());
             pointAll = pointTime + pointMoves;
 

@@ -99,8 +99,8 @@ public class MainMenuUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears the sprite references, presumably so the old skin's sprites can be released before a
-    /// new one is applied.
+    /// Clears the sprite references so the old skin's sprites can be released before a new one
+    /// is applied.
     /// </summary>
     public void ClearSkin()
     {
