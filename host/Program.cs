@@ -76,13 +76,13 @@ static class Program
 	/// <summary>A button's click: the public method on the named object, with N when given.</summary>
 	static void Press(string[] args)
 	{
-		int n;
+		int n = 0;
 		bool withNumber = args.Length > 2 && int.TryParse(args[args.Length - 1], out n);
 		int methodAt = args.Length - (withNumber ? 2 : 1);
 		if (methodAt < 1) { Console.WriteLine(Help); return; }
 		GameObject go = Find(string.Join(" ", args.Take(methodAt)));
 		if (go == null) return;
-		object[] parameters = withNumber ? new object[] { int.Parse(args[args.Length - 1]) } : new object[0];
+		object[] parameters = withNumber ? new object[] { n } : new object[0];
 		MonoBehaviour target = go.components.OfType<MonoBehaviour>().FirstOrDefault(mb =>
 		{
 			var method = Engine.Method(mb.GetType(), args[methodAt], parameters.Length);
